@@ -228,6 +228,7 @@ namespace FileExtractor.Forms
             listboxFiles.Name = "listboxFiles";
             listboxFiles.Size = new System.Drawing.Size(458, 147);
             listboxFiles.TabIndex = 12;
+            listboxFiles.DoubleClick += new System.EventHandler(listboxFiles_DoubleClick);
             // 
             // panelButtonsFileList
             // 
@@ -776,14 +777,13 @@ namespace FileExtractor.Forms
             // buttonExit
             // 
             buttonExit.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            buttonExit.Location = new System.Drawing.Point(447, 47);
+            buttonExit.Location = new System.Drawing.Point(-100, -100);
             buttonExit.Name = "buttonExit";
             buttonExit.Size = new System.Drawing.Size(35, 54);
             buttonExit.TabIndex = 18;
             buttonExit.TabStop = false;
             buttonExit.Text = "button1";
             buttonExit.UseVisualStyleBackColor = true;
-            buttonExit.Visible = false;
             buttonExit.Click += new System.EventHandler(buttonExit_Click);
             // 
             // labelListboxFiles
@@ -835,6 +835,7 @@ namespace FileExtractor.Forms
             Controls.Add(panelButtons);
             Controls.Add(buttonExit);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+            CancelButton = buttonExit;
             MainMenuStrip = menuStrip;
             MaximizeBox = false;
             Name = "MainForm";
@@ -923,6 +924,7 @@ namespace FileExtractor.Forms
             menueAutoExit.Checked = mySettings._autoExit;
             if (mySettings._windowPosX > 0 && mySettings._windowPosY > 0)
             {
+                StartPosition = FormStartPosition.Manual;
                 Location = new Point(mySettings._windowPosX, mySettings._windowPosY);
             }
         }
