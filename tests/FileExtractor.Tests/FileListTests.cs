@@ -26,26 +26,27 @@ namespace FileExtractor.Tests
         [Fact]
         public void ListMenusShowTheFullPathAndDeleteEntries()
         {
-            string[] archives = Copy(new string('y', 80), "plain.rar", "secret.rar", "multi.part1.rar");
+            string deep = Copy(new string('y', 80), "plain.rar")[0];
+            string[] archives = Copy("", "secret.rar", "multi.part1.rar");
             var form = Start();
-            Drop(form, archives);
+            Drop(form, deep, archives[0], archives[1]);
             var list = Find<ListBox>(form, "listboxFiles");
             list.SelectedIndex = 0;
 
             Func<string> shown = AnswerMessageBox();
             PressKey(form, Keys.Control | Keys.P);
-            Assert.Equal(archives[0], shown());
+            Assert.Equal(deep, shown());
             shown = AnswerMessageBox();
             list.ContextMenuStrip.Items.Find("vollständigerPfadToolStripMenuItem", false)[0].PerformClick();
-            Assert.Equal(archives[0], shown());
+            Assert.Equal(deep, shown());
             shown = AnswerMessageBox();
             Raise(list, "OnDoubleClick", EventArgs.Empty);
-            Assert.Equal(archives[0], shown());
+            Assert.Equal(deep, shown());
 
             PressKey(form, Keys.Delete);
-            Assert.Equal(2, ListEntries(form).Count);
+            Assert.Equal(archives, ListEntries(form));
             list.ContextMenuStrip.Items.Find("löschenToolStripMenuItem", false)[0].PerformClick();
-            Assert.Equal(1, ListEntries(form).Count);
+            Assert.Equal(new[] { archives[1] }, ListEntries(form));
             Drop(form, archives);
             Menu(form, "alleEinträgeLöschenToolStripMenuItem").PerformClick();
             Assert.Empty(ListEntries(form));

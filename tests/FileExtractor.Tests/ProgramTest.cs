@@ -22,6 +22,7 @@ namespace FileExtractor.Tests
         protected static readonly string Root = FindRoot();
         protected static readonly string PwToDirFile = Path.Combine(SpecialDirectories.CurrentUserApplicationData, "pwtodir.dat");
         protected readonly string Dir = Path.Combine(Path.GetTempPath(), "fe-test-" + Guid.NewGuid().ToString("N"));
+        private readonly List<System.Windows.Forms.Timer> answers = new List<System.Windows.Forms.Timer>();
 
         protected ProgramTest()
         {
@@ -36,6 +37,7 @@ namespace FileExtractor.Tests
 
         public void Dispose()
         {
+            answers.ForEach(timer => timer.Dispose());
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Close();
             Directory.Delete(Dir, true);
@@ -133,9 +135,10 @@ namespace FileExtractor.Tests
         }
 
         /// <summary>Answers the next dialog window that opens while the program waits for it.</summary>
-        protected static void Answer(Action<Form> answer)
+        protected void Answer(Action<Form> answer)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            answers.Add(timer);
             timer.Tick += delegate
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
@@ -170,7 +173,7 @@ namespace FileExtractor.Tests
         }
 
         /// <summary>Answers the next message box with OK; gives back its text once it was shown.</summary>
-        protected static Func<string> AnswerMessageBox()
+        protected Func<string> AnswerMessageBox()
         {
             string text = null;
             Answer(box =>
