@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FileExtractor.Data;
 using FileExtractor.Properties;
@@ -1208,14 +1209,15 @@ namespace FileExtractor.Forms
 
         private void deleteFiles(string filename)
         {
-            if (filename.Contains(".part"))
+            Match volume = Regex.Match(filename, @"\.part(\d+)\.rar$", RegexOptions.IgnoreCase);
+            if (volume.Success)
             {
-                string stripFilename = filename.Substring(0, filename.LastIndexOf(".part"));
+                string stripFilename = filename.Substring(0, volume.Index);
                 int index = 1;
                 bool done = true;
                 while (done)
                 {
-                    var restFile = stripFilename + @".part" + index.ToString() + @".rar";
+                    var restFile = stripFilename + @".part" + index.ToString("D" + volume.Groups[1].Length) + @".rar";
                     var info = new FileInfo(restFile);
                     if (info.Exists)
                     {
