@@ -1297,7 +1297,7 @@ namespace FileExtractor.Forms
                                                                            "Passwort hinzufügen:");
             if (result.PressedOk)
             {
-                if (String.IsNullOrEmpty(result.Text))
+                if (String.IsNullOrEmpty(result.Text) || result.Text.Contains("|"))
                     return;
                 Settings mySettings = new Settings();
                 string pwString = mySettings._pwString;
