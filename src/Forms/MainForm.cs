@@ -1345,6 +1345,13 @@ namespace FileExtractor.Forms
             int currpw_height = 0;
 
             //clear Button List and UI Controls
+            for (int i = panelButtons.Controls.Count - 1; i >= 0; i--)
+            {
+                Control oldButton = panelButtons.Controls[i];
+                Font oldFont = oldButton.Font;
+                oldButton.Dispose();
+                oldFont.Dispose();
+            }
             panelButtons.Controls.Clear();
             _pwButtons.Clear();
 
@@ -1363,7 +1370,7 @@ namespace FileExtractor.Forms
                     b.Size = new Size(buttonWidth, buttonHeight);
                     b.Location = new Point(currpw_width, currpw_height);
                     b.Font = new Font("Calibri", pwButtonFontSize);
-                    b.Font = new Font(b.Font, FontStyle.Bold);
+                    replaceFont(b, new Font(b.Font, FontStyle.Bold));
                     b.Cursor = Cursors.Hand;
                     b.Click += pwButton_Clicked;
                     b.MouseEnter += pwButton_MouseEnter;
@@ -1372,7 +1379,7 @@ namespace FileExtractor.Forms
                     if (delModeOn)
                     {
                         b.ForeColor = Color.Red;
-                        b.Font = new Font(b.Font, FontStyle.Italic);
+                        replaceFont(b, new Font(b.Font, FontStyle.Italic));
                     }
 
                     _pwButtons.Add(b);
@@ -1398,12 +1405,12 @@ namespace FileExtractor.Forms
             var b = (Button) sender;
             if (delModeOn)
             {
-                b.Font = new Font(b.Font, FontStyle.Italic);
+                replaceFont(b, new Font(b.Font, FontStyle.Italic));
             }
             else
             {
-                b.Font = new Font(b.Font.FontFamily, b.Font.Size - 0.3F);
-                b.Font = new Font(b.Font, FontStyle.Bold);
+                replaceFont(b, new Font(b.Font.FontFamily, b.Font.Size - 0.3F));
+                replaceFont(b, new Font(b.Font, FontStyle.Bold));
                 b.ForeColor = SystemColors.ControlText;
             }
         }
@@ -1413,14 +1420,21 @@ namespace FileExtractor.Forms
             var b = (Button) sender;
             if (delModeOn)
             {
-                b.Font = new Font(b.Font, FontStyle.Bold);
+                replaceFont(b, new Font(b.Font, FontStyle.Bold));
             }
             else
             {
-                b.Font = new Font(b.Font.FontFamily, b.Font.Size + 0.3F);
-                b.Font = new Font(b.Font, FontStyle.Bold);
+                replaceFont(b, new Font(b.Font.FontFamily, b.Font.Size + 0.3F));
+                replaceFont(b, new Font(b.Font, FontStyle.Bold));
                 b.ForeColor = Color.FromArgb(50, 20, 180);
             }
+        }
+
+        private static void replaceFont(Control control, Font font)
+        {
+            Font oldFont = control.Font;
+            control.Font = font;
+            oldFont.Dispose();
         }
 
         private int calcPanelButtonHeight(int buttonCount)
