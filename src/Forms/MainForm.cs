@@ -759,10 +759,7 @@ namespace FileExtractor.Forms
             // 
             alleEinträgeLöschenToolStripMenuItem.Image = (global::FileExtractor.Properties.Resources.delete_folder);
             alleEinträgeLöschenToolStripMenuItem.Name = "alleEinträgeLöschenToolStripMenuItem";
-            alleEinträgeLöschenToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys) ((((((System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton)
-                | System.Windows.Forms.Keys.Back)
-                | System.Windows.Forms.Keys.Space)
-                | System.Windows.Forms.Keys.Control))));
+            alleEinträgeLöschenToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Delete | System.Windows.Forms.Keys.Control;
             alleEinträgeLöschenToolStripMenuItem.Size = new System.Drawing.Size(292, 22);
             alleEinträgeLöschenToolStripMenuItem.Text = "&Alle Einträge löschen";
             alleEinträgeLöschenToolStripMenuItem.Click += new System.EventHandler(alleEinträgeLöschenToolStripMenuItem_Click);
