@@ -1385,15 +1385,15 @@ namespace FileExtractor.Forms
                     if (indexCount%3 == 0)
                     {
                         currpw_width = 0;
-                        currpw_height += 40;
+                        currpw_height += buttonHeight + buttonSpacingV;
                     }
                     else
                     {
-                        currpw_width += 156;
+                        currpw_width += buttonWidth + buttonSpacingH;
                     }
                 }
             }
-            panelButtons.Height = calcPanelButtonHeight(_pwButtons.Count)*40 + 5;
+            panelButtons.Height = calcPanelButtonHeight(_pwButtons.Count)*(buttonHeight + buttonSpacingV) + 5;
             Height = panelButtons.Top + panelButtons.Height + 26;
         }
 
