@@ -45,7 +45,7 @@ namespace FileExtractor.Forms
         private System.Windows.Forms.ListBox listboxFiles;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem rrarToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem rarToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem searchForrarexeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem programToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
@@ -148,7 +148,7 @@ namespace FileExtractor.Forms
             helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             nachUpdatesSuchenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            rrarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            rarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             searchForrarexeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             menueFileList = new System.Windows.Forms.ToolStripMenuItem();
             vollständigeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -572,7 +572,7 @@ namespace FileExtractor.Forms
                                              programToolStripMenuItem,
                                              passwortToolStripMenuItem,
                                              helpToolStripMenuItem,
-                                             rrarToolStripMenuItem,
+                                             rarToolStripMenuItem,
                                              menueFileList
                                          });
             menuStrip.Location = new System.Drawing.Point(0, 0);
@@ -705,15 +705,15 @@ namespace FileExtractor.Forms
             nachUpdatesSuchenToolStripMenuItem.Text = "nach Updates suchen";
             nachUpdatesSuchenToolStripMenuItem.Click += new System.EventHandler(nachUpdatesSuchenToolStripMenuItem_Click);
             // 
-            // rrarToolStripMenuItem
+            // rarToolStripMenuItem
             // 
-            rrarToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[]
+            rarToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[]
                                                              {
                                                                  searchForrarexeToolStripMenuItem
                                                              });
-            rrarToolStripMenuItem.Name = "rrarToolStripMenuItem";
-            rrarToolStripMenuItem.Size = new System.Drawing.Size(40, 20);
-            rrarToolStripMenuItem.Text = "&Rar";
+            rarToolStripMenuItem.Name = "rarToolStripMenuItem";
+            rarToolStripMenuItem.Size = new System.Drawing.Size(40, 20);
+            rarToolStripMenuItem.Text = "&Rar";
             // 
             // searchForrarexeToolStripMenuItem
             // 
