@@ -20,11 +20,11 @@ namespace FileExtractor.Data
         public void displayList()
         {
             String pd = "";
-            foreach (String path in list.Keys)
+            foreach (String password in list.Keys)
             {
                 // Each key and its value go on separate lines, each line starting with a newline,
                 // so an empty map shows an empty box.
-                pd = pd + "\n" + path + "\n" + list[path];
+                pd = pd + "\n" + password + "\n" + list[password];
             }
             MessageBox.Show(pd);
         }
