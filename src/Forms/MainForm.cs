@@ -1211,8 +1211,8 @@ namespace FileExtractor.Forms
             {
                 string stripFilename = filename.Substring(0, volume.Index);
                 int index = 1;
-                bool done = true;
-                while (done)
+                bool moreVolumes = true;
+                while (moreVolumes)
                 {
                     var restFile = stripFilename + @".part" + index.ToString("D" + volume.Groups[1].Length) + @".rar";
                     var info = new FileInfo(restFile);
@@ -1230,7 +1230,7 @@ namespace FileExtractor.Forms
                     }
                     else
                     {
-                        done = false;
+                        moreVolumes = false;
                     }
                     index++;
                 }
